@@ -24,3 +24,6 @@ public class Singleton<T> where T:class, new()
         }
     }
 }
+
+// Named by a using in PlayerManager.cs and LineManager.cs; nothing of theirs lives in it.
+namespace Singleton_Basic { }
