@@ -147,6 +147,7 @@ static class Program
     {
         GameObject go = new GameObject(name);
         if (parent != null) go.transform.SetParent(parent);
+        go.transform.localPosition = Vector3.zero;
         return go;
     }
 

@@ -57,7 +57,8 @@ namespace UnityEngine
                     FieldInfo f = type.GetField(a.Name.LocalName);
                     PropertyInfo p = type.GetProperty(a.Name.LocalName);
                     Type t = f != null ? f.FieldType : p.PropertyType;
-                    object value = t.IsEnum ? Enum.Parse(t, a.Value) : Convert.ChangeType(a.Value, t, CultureInfo.InvariantCulture);
+                    object value = t == typeof(Sprite) ? Load(a.Value) : t.IsEnum ? Enum.Parse(t, a.Value)
+                        : Convert.ChangeType(a.Value, t, CultureInfo.InvariantCulture);
                     if (f != null) f.SetValue(c, value);
                     else p.SetValue(c, value);
                 }
