@@ -52,7 +52,7 @@ static class Program
                 case "show":
                     GameObject top = path == "" ? null : Find(path);
                     if (path != "" && top == null) Console.WriteLine("no active object at " + path);
-                    foreach (GameObject g in top != null ? new[] { top } : Engine.Roots.Where(r => r.activeSelf).ToArray()) Show(g.transform, 0, false);
+                    else foreach (GameObject g in top != null ? new[] { top } : Engine.Roots.Where(r => r.activeSelf).ToArray()) Show(g.transform, 0, false);
                     break;
                 default:
                     Console.WriteLine("commands: wait S, tap, click PATH, collide PATH, trigger PATH, back, show [PATH], quit");

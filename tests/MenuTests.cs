@@ -15,4 +15,12 @@ public class MenuTests
         Assert.Contains("Txt_HighScore \"0\"", output);
         Assert.Contains("Txt_Diamons \"0\"", output);
     }
+
+    [Fact]
+    public void TheBackKeyQuits()
+    {
+        string output = Example.Run(Example.NewFolder(), "back", "show UI/Canvas/MainWnd");
+
+        Assert.DoesNotContain("MainWnd", output);
+    }
 }
