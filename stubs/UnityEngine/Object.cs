@@ -22,8 +22,6 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Engine.Destroy(obj as GameObject ?? ((Component)obj).gameObject); }
 
         public static void DontDestroyOnLoad(Object target) { (target as GameObject ?? ((Component)target).gameObject).kept = true; }
-
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
@@ -96,7 +94,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
@@ -141,7 +139,7 @@ namespace UnityEngine
         /// <summary>Degrees about the z axis, turned by RotateAround.</summary>
         public float angle;
 
-        public Transform parent { get { return _parent; } set { SetParent(value); } }
+        public Transform parent { get { return _parent; } }
         public int childCount { get { return children.Count; } }
         public Vector3 forward { get { return new Vector3(0, 0, 1); } }
 

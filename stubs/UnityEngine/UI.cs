@@ -62,7 +62,6 @@ namespace UnityEngine.UI
     {
         public bool raycastTarget = true;
         public float fillAmount = 1f;
-        public Sprite sprite;
     }
 
     public class Button : Behaviour, IPointerClickHandler
