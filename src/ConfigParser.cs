@@ -6,8 +6,9 @@ using System.Reflection;
 public class ConfigParser : IConfigParser
 {
     /// <summary>
-    /// Builds one T for each Nodes/Node element in Resources/Config/&lt;tablename&gt;, keyed by its
-    /// public int field ID. When an ID repeats, the first node is kept and later ones are dropped.
+    /// Builds one T for each Nodes/Node element in Resources/Config/&lt;tablename&gt;, or in the copy
+    /// SetLevels saved, keyed by its public int field ID. When an ID repeats, the first node is kept
+    /// and later ones are dropped.
     /// </summary>
     public override Dictionary<int, T> Loading<T>(string tablename)
     {
@@ -17,7 +18,10 @@ public class ConfigParser : IConfigParser
         xml.XmlResolver = null;
 
         TextAsset testAsset = Resources.Load("Config/" + tablename) as TextAsset;
-        xml.LoadXml(testAsset.text);
+        if (System.IO.File.Exists(SavedPath(tablename)))
+            xml.Load(SavedPath(tablename));
+        else
+            xml.LoadXml(testAsset.text);
 
         XmlNodeList nodeList = xml.SelectNodes("Nodes/Node");
         for (int i = 0; i < nodeList.Count; i++)
@@ -38,8 +42,8 @@ public class ConfigParser : IConfigParser
     }
 
 	/// <summary>
-	/// Sets unlock="1" on every Node of the table and writes the whole document to the path
-	/// "Config".
+	/// Sets unlock="1" on every Node of the table and writes the whole document to
+	/// persistentDataPath, where Loading reads it from then on.
 	/// </summary>
 	public static void SetLevels(string tablename, string name = null, int unlock = 0)
 	{
@@ -56,7 +60,12 @@ public class ConfigParser : IConfigParser
 			XmlElement xe = (XmlElement)xn;
 			xe.SetAttribute ("unlock", "1");
 		}
-		xml.Save ("Config");
+		xml.Save (SavedPath (tablename));
 
+	}
+
+	static string SavedPath(string tablename)
+	{
+		return System.IO.Path.Combine (Application.persistentDataPath, tablename + ".xml");
 	}
 }

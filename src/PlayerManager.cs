@@ -126,7 +126,7 @@ public  void LineMoveSpeed(){
 
     void OnCollisionEnter2D(Collision2D coll)
     {
-        if (coll.collider.tag == "line")
+        if (coll.collider.tag == "line" && !IsDie)
         {
             AudioManager.Instance.PlayDieClip();
             Debug.Log("碰到线了！坐标:" + coll.collider.transform.position);

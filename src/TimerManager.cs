@@ -66,9 +66,10 @@ public class TimerManager : Singleton<TimerManager>
             Timer timer = _timers[i];
             if (timer.End)
             {
-                // Removing during the loop moves the next timer into slot i, and that timer skips
-                // this frame; a finished timer is removed one frame after it fires.
+                // Removing during the loop moves the next timer into slot i, so i steps back to
+                // update it this frame; a finished timer is removed one frame after it fires.
                 _timers.Remove(timer);
+                i--;
             }
             else
             {

@@ -17,7 +17,7 @@ public class ZBLine
         _transform = Singleton<PoolManager>.instance.Spawn("LevelLines/", _cfg.ModelName).transform;
         _transform.localPosition = Vector3.zero;
         _transform.localScale = Vector3.one;
-        _transform.SetParent(LineTrs);
+        _transform.SetParent(LineTrs, false);
         LevelPlayer.RemaingNum = lineCfg.Cycles;
         LevelPlayer.IsRotate = lineCfg.IsRound;
     }

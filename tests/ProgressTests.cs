@@ -1,6 +1,5 @@
 using System.IO;
-using System.Linq;
-using System.Xml.Linq;
+using System.Collections.Generic;
 using Xunit;
 
 public class ProgressTests
@@ -46,15 +45,15 @@ public class ProgressTests
     }
 
     [Fact]
-    public void SetLevelsWritesTheTableUnlockedToConfig()
+    public void LevelsThatSetLevelsUnlocksLoadUnlocked()
     {
         Directory.SetCurrentDirectory(Example.NewFolder());
 
         ConfigParser.SetLevels("LevelCfg");
 
-        XElement[] nodes = XElement.Load("Config").Elements("Node").ToArray();
-        Assert.Equal(3, nodes.Length);
-        Assert.All(nodes, node => Assert.Equal("1", (string)node.Attribute("unlock")));
+        Dictionary<int, LevelCfg> levels = new ConfigParser().Loading<LevelCfg>("LevelCfg");
+        Assert.Equal(3, levels.Count);
+        Assert.All(levels.Values, level => Assert.Equal(1, level.unlock));
     }
 
     [Fact]

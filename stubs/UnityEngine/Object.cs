@@ -150,7 +150,9 @@ namespace UnityEngine
         }
 
         /// <summary>Keeps the world position, as Unity's default does.</summary>
-        public void SetParent(Transform parent)
+        public void SetParent(Transform parent) { SetParent(parent, true); }
+
+        public void SetParent(Transform parent, bool worldPositionStays)
         {
             Vector3 world = position;
             if (_parent != null) _parent.children.Remove(this);
@@ -158,7 +160,7 @@ namespace UnityEngine
             _parent = parent;
             if (parent != null) parent.children.Add(this);
             else Engine.roots.Add(gameObject);
-            position = world;
+            if (worldPositionStays) position = world;
         }
 
         internal void AddChild(Transform child)

@@ -68,6 +68,8 @@ namespace UnityEngine
 
     public static class Application
     {
+        /// <summary>The working folder, where PlayerPrefs.txt is kept too.</summary>
+        public static string persistentDataPath { get { return System.IO.Directory.GetCurrentDirectory(); } }
         public static void Quit() { Engine.QuitRequested = true; }
     }
 
