@@ -1,5 +1,4 @@
 using UnityEngine;
-using Singleton_Basic;
 
 public class PlayerManager : MonoBehaviour
 {

@@ -8,22 +8,19 @@ public class Singleton<T> where T:class, new()
     /// The instance is created on first access and then kept for the whole process, across scene
     /// loads.
     /// </summary>
-    static T _isntance;
+    static T _instance;
 
     public static T instance
     {
         get
         {
-            if (_isntance == null)
+            if (_instance == null)
             {
                 // This creation is lazy and unlocked, so it expects access from the main thread
                 // only.
-                _isntance = new T();
+                _instance = new T();
             }
-            return _isntance;
+            return _instance;
         }
     }
 }
-
-// Named by a using in PlayerManager.cs and LineManager.cs; nothing of theirs lives in it.
-namespace Singleton_Basic { }
