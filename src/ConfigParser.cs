@@ -17,18 +17,17 @@ public class ConfigParser : IConfigParser
         // A null resolver keeps the parser from fetching external resources named in the document.
         xml.XmlResolver = null;
 
-        TextAsset testAsset = Resources.Load("Config/" + tablename) as TextAsset;
+        TextAsset textAsset = Resources.Load("Config/" + tablename) as TextAsset;
         if (System.IO.File.Exists(SavedPath(tablename)))
             xml.Load(SavedPath(tablename));
         else
-            xml.LoadXml(testAsset.text);
+            xml.LoadXml(textAsset.text);
 
         XmlNodeList nodeList = xml.SelectNodes("Nodes/Node");
         for (int i = 0; i < nodeList.Count; i++)
         {
-            XmlNode xn = nodeList[i];
-            XmlElement xe = (XmlElement)xn;
-            T t = this.GreateAndSetValue<T>(xe);
+            XmlElement xe = (XmlElement)nodeList[i];
+            T t = this.CreateAndSetValue<T>(xe);
             //通过反射  获取名字为ID的属性 
             FieldInfo field = t.GetType().GetField("ID");
             int ID = (int)field.GetValue(t);
@@ -51,13 +50,12 @@ public class ConfigParser : IConfigParser
 		XmlDocument xml = new XmlDocument();
 		xml.XmlResolver = null;
 		
-		TextAsset testAsset = Resources.Load("Config/" + tablename) as TextAsset;
-		xml.LoadXml(testAsset.text);
+		TextAsset textAsset = Resources.Load("Config/" + tablename) as TextAsset;
+		xml.LoadXml(textAsset.text);
 		
 		XmlNodeList nodeList = xml.SelectNodes("Nodes/Node");
 		for (int i = 0; i < nodeList.Count; i++) {
-			XmlNode xn = nodeList [i];
-			XmlElement xe = (XmlElement)xn;
+			XmlElement xe = (XmlElement)nodeList [i];
 			xe.SetAttribute ("unlock", "1");
 		}
 		xml.Save (SavedPath (tablename));

@@ -5,7 +5,7 @@ using System.Reflection;
 using System;
 
 /// <summary>
-/// Base for table loaders. GreateAndSetValue copies XML attributes onto public fields of T, matched
+/// Base for table loaders. CreateAndSetValue copies XML attributes onto public fields of T, matched
 /// by exact field name.
 /// </summary>
 public abstract class IConfigParser
@@ -16,23 +16,23 @@ public abstract class IConfigParser
     /// T needs a public parameterless constructor. A missing or empty attribute leaves its field at
     /// the default; with no unlock attribute, for example, unlock stays 0.
     /// </summary>
-    protected T GreateAndSetValue<T>(XmlElement node)
+    protected T CreateAndSetValue<T>(XmlElement node)
     {
         T t = System.Activator.CreateInstance<T>();
         FieldInfo[] fields = typeof(T).GetFields();
         for (int i = 0; i < fields.Length; i++)
         {
-            string proertyName = fields[i].Name;
-            if (string.IsNullOrEmpty(proertyName))
+            string propertyName = fields[i].Name;
+            if (string.IsNullOrEmpty(propertyName))
                 continue;
-            string xroProperty = node.GetAttribute(proertyName);
-            if (string.IsNullOrEmpty(xroProperty))
+            string propertyValue = node.GetAttribute(propertyName);
+            if (string.IsNullOrEmpty(propertyValue))
             {
                 continue;
             }
             try
             {
-                this.ParsePropertyValue(t, fields[i], xroProperty);
+                this.ParsePropertyValue(t, fields[i], propertyValue);
             }
             catch (Exception)
             {
