@@ -22,7 +22,7 @@ public class AchievementClick : MonoBehaviour, UnityEngine.EventSystems.IPointer
         {
             case 0:
                  Debug.Log(num);
-                                                    SaveManager.AchHigtNumber[num] = 1;
+                                                    SaveManager.AchHighNumber[num] = 1;
                                                     // The flag is set and the award added before the
                                                     // save, so both are written together.
                                                     SaveManager.diamondAmmound += cfg.Award;
@@ -88,14 +88,14 @@ public class AchievementWnd : BaseWnd
             GameObject lq = gridItem.Find("lingqu").gameObject;
             #region 条件判断
             // IDs 1001 to 1005 use best distance at 25, 50, 100, 150 and 300, stored in
-            // AchHigtNumber slots 1 to 5.
+            // AchHighNumber slots 1 to 5.
             if (cfg.ID >= 1001&& cfg.ID <= 1005)
             {
                 if (SaveManager.bestDistance >= 25 &&cfg.ID == 1001)
                 {
                     // Both checks read the flag, and only one of them can match, since it is
                     // either 0 or 1.
-                    if (SaveManager.AchHigtNumber[1] == 0)
+                    if (SaveManager.AchHighNumber[1] == 0)
                     {
                         bt2.SetActive(false);
                         lq.SetActive(true);
@@ -107,7 +107,7 @@ public class AchievementWnd : BaseWnd
                         lq.gameObject.GetComponent<AchievementClick>().typeNum = 0;
                         bt.SetActive(false);
                     }
-                    if(SaveManager.AchHigtNumber[1] == 1)
+                    if(SaveManager.AchHighNumber[1] == 1)
                     {
                         lq.SetActive(false);
                         bt2.SetActive(false);
@@ -116,7 +116,7 @@ public class AchievementWnd : BaseWnd
             }
                 if (SaveManager.bestDistance >= 50 &&cfg.ID == 1002)
                 {
-                    if (SaveManager.AchHigtNumber[2] == 0)
+                    if (SaveManager.AchHighNumber[2] == 0)
                     {
                         bt2.SetActive(false);
                         lq.SetActive(true);
@@ -126,7 +126,7 @@ public class AchievementWnd : BaseWnd
                         lq.gameObject.GetComponent<AchievementClick>().typeNum = 0;
                         bt.SetActive(false);
                     }
-                    if (SaveManager.AchHigtNumber[2] == 1)
+                    if (SaveManager.AchHighNumber[2] == 1)
                     {
                         lq.SetActive(false);
                         bt2.SetActive(false);
@@ -135,7 +135,7 @@ public class AchievementWnd : BaseWnd
                 }
                 if (SaveManager.bestDistance >= 100 && cfg.ID == 1003)
                 {
-                    if (SaveManager.AchHigtNumber[3] == 0)
+                    if (SaveManager.AchHighNumber[3] == 0)
                     {
                         bt2.SetActive(false);
                         lq.SetActive(true);
@@ -145,7 +145,7 @@ public class AchievementWnd : BaseWnd
                         lq.gameObject.GetComponent<AchievementClick>().typeNum = 0;
                         bt.SetActive(false);
                     }
-                    if (SaveManager.AchHigtNumber[3] == 1)
+                    if (SaveManager.AchHighNumber[3] == 1)
                     {
                         lq.SetActive(false);
                         bt2.SetActive(false);
@@ -154,7 +154,7 @@ public class AchievementWnd : BaseWnd
                 }
                 if (SaveManager.bestDistance >= 150 && cfg.ID == 1004)
                 {
-                    if (SaveManager.AchHigtNumber[4] == 0)
+                    if (SaveManager.AchHighNumber[4] == 0)
                     {
                         bt2.SetActive(false);
                         lq.SetActive(true);
@@ -164,7 +164,7 @@ public class AchievementWnd : BaseWnd
                         lq.gameObject.GetComponent<AchievementClick>().typeNum = 0;
                         bt.SetActive(false);
                     }
-                    if (SaveManager.AchHigtNumber[4] == 1)
+                    if (SaveManager.AchHighNumber[4] == 1)
                     {
                         lq.SetActive(false);
                         bt2.SetActive(false);
@@ -173,7 +173,7 @@ public class AchievementWnd : BaseWnd
                 }
                 if (SaveManager.bestDistance >= 300 && cfg.ID == 1005)
                 {
-                    if (SaveManager.AchHigtNumber[5] == 0)
+                    if (SaveManager.AchHighNumber[5] == 0)
                     {
                         bt2.SetActive(false);
                         lq.SetActive(true);
@@ -183,7 +183,7 @@ public class AchievementWnd : BaseWnd
                         lq.gameObject.GetComponent<AchievementClick>().typeNum = 0;
                         bt.SetActive(false);
                     }
-                    if (SaveManager.AchHigtNumber[5] == 1)
+                    if (SaveManager.AchHighNumber[5] == 1)
                     {
                         bt2.SetActive(false);
                         lq.SetActive(false);

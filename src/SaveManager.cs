@@ -17,7 +17,7 @@ public static class SaveManager
     /// Sixteen skin flags, stored as keys "skin1" to "skin16"; SaveData reads indexes 0 to 15, so
     /// the array must keep at least 16 entries.
     /// </summary>
-    public static int[] circle = {0,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1};
+    public static int[] skinUnlock = {0,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1};
     public static int Numberofgames;
     public static int NumberofLevels;
     /// <summary>
@@ -28,7 +28,7 @@ public static class SaveManager
     /// The achievement arrays are read at indexes 1 to 5, so index 0 is never set by the
     /// achievement screen.
     /// </summary>
-    public static int[] AchHigtNumber = new int[6];
+    public static int[] AchHighNumber = new int[6];
     public static int[] AchSkinNumber = new int[6];
     public static int[] AchGamesNumber = new int[6];
     public static void LoadData()
@@ -51,14 +51,14 @@ public static class SaveManager
         Numberofgames = PlayerPrefs.GetInt("Numberofgames");
         Numberofskins = PlayerPrefs.GetInt("Numberofskins");
         NumberofLevels = PlayerPrefs.GetInt("NumberofLevels");
-        circle = new int[] { PlayerPrefs.GetInt("skin1"), PlayerPrefs.GetInt("skin2"),
+        skinUnlock = new int[] { PlayerPrefs.GetInt("skin1"), PlayerPrefs.GetInt("skin2"),
             PlayerPrefs.GetInt("skin3"),PlayerPrefs.GetInt("skin4"), PlayerPrefs.GetInt("skin5"),
             PlayerPrefs.GetInt("skin6"),PlayerPrefs.GetInt("skin7"), PlayerPrefs.GetInt("skin8"),
             PlayerPrefs.GetInt("skin9"),PlayerPrefs.GetInt("skin10"), PlayerPrefs.GetInt("skin11"),
             PlayerPrefs.GetInt("skin12"),PlayerPrefs.GetInt("skin13"), PlayerPrefs.GetInt("skin14"),
             PlayerPrefs.GetInt("skin15"),PlayerPrefs.GetInt("skin16"), };
         levelUnlock = GetArray("level",20);
-        AchHigtNumber = GetArray("AchHighNumber", 6);
+        AchHighNumber = GetArray("AchHighNumber", 6);
         AchSkinNumber = GetArray("AchSkinNumber", 6);
         AchGamesNumber = GetArray("AchGameNumber", 6);
     }
@@ -80,25 +80,25 @@ public static class SaveManager
         PlayerPrefs.SetInt("Numberofskins", Numberofskins);
         PlayerPrefs.SetInt("NumberofLevels", NumberofLevels);
         PlayerPrefs.SetInt("SelectLineId", selectLineID);
-        PlayerPrefs.SetInt("skin1", circle[0]);
-        PlayerPrefs.SetInt("skin2", circle[1]);
-        PlayerPrefs.SetInt("skin3",circle[2]);
-        PlayerPrefs.SetInt("skin4",circle[3]);
-        PlayerPrefs.SetInt("skin5",circle[4]);
-        PlayerPrefs.SetInt("skin6",circle[5]);
-        PlayerPrefs.SetInt("skin7",circle[6]);
-        PlayerPrefs.SetInt("skin8",circle[7]);
-        PlayerPrefs.SetInt("skin9",circle[8]);
-        PlayerPrefs.SetInt("skin10",circle[9]);
-        PlayerPrefs.SetInt("skin11",circle[10]);
-        PlayerPrefs.SetInt("skin12",circle[11]);
-        PlayerPrefs.SetInt("skin13",circle[12]);
-        PlayerPrefs.SetInt("skin14",circle[13]);
-        PlayerPrefs.SetInt("skin15",circle[14]);
-        PlayerPrefs.SetInt("skin16",circle[15]);
+        PlayerPrefs.SetInt("skin1", skinUnlock[0]);
+        PlayerPrefs.SetInt("skin2", skinUnlock[1]);
+        PlayerPrefs.SetInt("skin3",skinUnlock[2]);
+        PlayerPrefs.SetInt("skin4",skinUnlock[3]);
+        PlayerPrefs.SetInt("skin5",skinUnlock[4]);
+        PlayerPrefs.SetInt("skin6",skinUnlock[5]);
+        PlayerPrefs.SetInt("skin7",skinUnlock[6]);
+        PlayerPrefs.SetInt("skin8",skinUnlock[7]);
+        PlayerPrefs.SetInt("skin9",skinUnlock[8]);
+        PlayerPrefs.SetInt("skin10",skinUnlock[9]);
+        PlayerPrefs.SetInt("skin11",skinUnlock[10]);
+        PlayerPrefs.SetInt("skin12",skinUnlock[11]);
+        PlayerPrefs.SetInt("skin13",skinUnlock[12]);
+        PlayerPrefs.SetInt("skin14",skinUnlock[13]);
+        PlayerPrefs.SetInt("skin15",skinUnlock[14]);
+        PlayerPrefs.SetInt("skin16",skinUnlock[15]);
         // This overload always writes levelUnlock under the given name.
         CreateArray("level", 20);
-        CreateArray("AchHighNumber", AchHigtNumber, 6);
+        CreateArray("AchHighNumber", AchHighNumber, 6);
         CreateArray("AchSkinNumber", AchSkinNumber, 6);
         CreateArray("AchGameNumber", AchGamesNumber, 6);
         PlayerPrefs.Save();
@@ -122,11 +122,11 @@ public static class SaveManager
     /// </summary>
     public static int [] GetArray(string name, int length)
     {
-        int [] levelUnlock = new int[length];
-        for(int i = 0; i < levelUnlock.Length; i++)
+        int [] values = new int[length];
+        for(int i = 0; i < values.Length; i++)
         {
-            levelUnlock[i] = PlayerPrefs.GetInt(name+i);
+            values[i] = PlayerPrefs.GetInt(name+i);
         }
-        return levelUnlock;
+        return values;
     }
 }

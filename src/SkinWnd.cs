@@ -62,8 +62,8 @@ public class ClickButton : MonoBehaviour, IPointerClickHandler
             }
             AudioManager.Instance.PlayBuyClip();
             SaveManager.diamondAmmound -= diamonNum;
-            // In circle, 0 means owned; the lock overlay hides itself after the purchase.
-            SaveManager.circle[int.Parse(skinNo)] = 0;
+            // In skinUnlock, 0 means owned; the lock overlay hides itself after the purchase.
+            SaveManager.skinUnlock[int.Parse(skinNo)] = 0;
             SaveManager.Numberofskins += 1;
             this.gameObject.SetActive(false);
             SaveManager.SaveData();
@@ -94,7 +94,8 @@ public class SkinWnd : BaseWnd
 {
     Text txt_Diamond;
     /// <summary>
-    /// Tagged objects are sorted by sibling order so their index lines up with SaveManager.circle.
+    /// Tagged objects are sorted by sibling order so their index lines up with
+    /// SaveManager.skinUnlock.
     /// </summary>
     private GameObject[] FindObjectsWithMyTag(string tag)
     {
@@ -120,7 +121,7 @@ public class SkinWnd : BaseWnd
             // Lock children are renamed unlock0, unlock1… in that sort order; ClickButton reads
             // the skin number back from this name.
             item.transform.GetChild(0).gameObject.name = "unlock"+num_unlock;
-            if (SaveManager.circle[num_unlock] == 0) {
+            if (SaveManager.skinUnlock[num_unlock] == 0) {
                 item.transform.GetChild(0).gameObject.SetActive(false);
             }else
             {
