@@ -12,12 +12,12 @@ public class AchievementClick : MonoBehaviour, UnityEngine.EventSystems.IPointer
     public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
     {
         //按钮
-        GameObject ya = transform.parent.Find("wancheng").gameObject;
+        GameObject done = transform.parent.Find("wancheng").gameObject;
         Debug.Log(gameObject.name);
         // The claim button is hidden before the reward is given, so the same button cannot pay out
         // twice in one visit.
         gameObject.SetActive(false);
-        ya.SetActive(true);
+        done.SetActive(true);
         switch (typeNum)
         {
             case 0:
@@ -66,7 +66,7 @@ public class AchievementWnd : BaseWnd
         Button btn_return = _transform.Find("Img_DB/Btn_Return").gameObject.GetComponent<Button>();
         btn_return.onClick.AddListener(Return);
         #endregion
-        Transform donangContent = _transform.Find("Img_DB/Scroll View/Viewport/Content").transform;
+        Transform content = _transform.Find("Img_DB/Scroll View/Viewport/Content").transform;
         GameObject item = _transform.Find("Img_DB/Scroll View/Viewport/Btn_Grid").gameObject;
 
         // The config is parsed again each time this window opens.
@@ -79,7 +79,7 @@ public class AchievementWnd : BaseWnd
             // A hidden template row is copied for each config entry and put under the scroll
             // content.
             Transform gridItem = GameObject.Instantiate(item.gameObject).transform;
-            gridItem.SetParent(donangContent);
+            gridItem.SetParent(content);
             gridItem.gameObject.SetActive(true);
             gridItem.localScale = Vector3.one;
             gridItem.localPosition = Vector3.zero;

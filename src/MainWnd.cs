@@ -19,7 +19,7 @@ public class InputStart : MonoBehaviour, IPointerDownHandler
 public class MainWnd : BaseWnd
 {
     private Text txt_jumpDistance;
-    private Text txt__Diamons;
+    private Text txt_Diamons;
     private Image Img_click;
     private GameObject Obj_diamons;
     private GameObject Obj_HighScore;
@@ -51,7 +51,7 @@ public class MainWnd : BaseWnd
         txt_jumpDistance = _transform.Find("Txt_HighScore/Txt_HighScore").GetComponent<Text>();
         Obj_HighScore = _transform.Find("Txt_HighScore").gameObject;
         Obj_diamons = _transform.Find("Txt_Diamons").gameObject;
-        txt__Diamons = Obj_diamons.transform.Find("Txt_Diamons").GetComponent<Text>();
+        txt_Diamons = Obj_diamons.transform.Find("Txt_Diamons").GetComponent<Text>();
         ShowChange();
 
         LoadMusicSetting();
@@ -89,7 +89,7 @@ public class MainWnd : BaseWnd
     public override void Update(float dt)
     {
         txt_jumpDistance.text = SaveManager.bestDistance.ToString();
-        txt__Diamons.text =SaveManager.diamondAmmound.ToString();
+        txt_Diamons.text =SaveManager.diamondAmmound.ToString();
         // Once the run starts the whole menu is hidden and stops catching taps, so the start tap
         // cannot fire twice.
         if (PlayerManager.Instance.IsStart)

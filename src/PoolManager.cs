@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public class Pool
 {
-    List<GameObject> _avaliables = new List<GameObject>();
+    List<GameObject> _availables = new List<GameObject>();
 
     public Pool()
     {
@@ -17,7 +17,7 @@ public class Pool
     public GameObject Spawn(string path, string name)
     {
         GameObject obj = null;
-        if (_avaliables.Count <= 0)
+        if (_availables.Count <= 0)
         {
             // The instance is renamed to the bare prefab name because PoolManager.UnSpawn looks up
             // its pool by go.name, and a name ending in "(Clone)" would find no pool.
@@ -28,9 +28,9 @@ public class Pool
         {
             // The first free instance is reused; it is reactivated before it leaves the list, and
             // its position is still the parking spot UnSpawn set, so the caller must place it.
-            obj = _avaliables[0];
+            obj = _availables[0];
             obj.SetActive(true);
-            _avaliables.Remove(obj);
+            _availables.Remove(obj);
         }
         return obj;
     }
@@ -40,12 +40,12 @@ public class Pool
         // A parked instance is moved far out of view as well as deactivated.
         go.transform.position = new Vector3(1000, 1000, 1000);
         go.SetActive(false);
-        _avaliables.Add(go);
+        _availables.Add(go);
     }
 
     public void Clear()
     {
-        _avaliables.Clear();
+        _availables.Clear();
     }
 }
 

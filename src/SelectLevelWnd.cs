@@ -42,8 +42,8 @@ public class SelectLevelWnd : BaseWnd
         Transform parent = _transform.Find("Img_DB/Scroll View/Viewport/Content").transform;
         Singleton<ConfigManager>.instance.Initialize(new ConfigParser());
         Button button = _transform.Find("Img_DB/Scroll View/Viewport/Btn_Level").GetComponent<Button>();
-        Dictionary<int, LevelCfg> _levelCfgs = Singleton<ConfigManager>.instance._levelCfgs;
-        foreach (LevelCfg cfg in _levelCfgs.Values)
+        Dictionary<int, LevelCfg> levelCfgs = Singleton<ConfigManager>.instance._levelCfgs;
+        foreach (LevelCfg cfg in levelCfgs.Values)
         {
             levelIndex++;
             Transform tf = UnityEngine.Object.Instantiate(button.gameObject).transform;
