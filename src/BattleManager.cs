@@ -26,12 +26,11 @@ public class BattleManager : MonoBehaviour
 
         foreach (BornPointCfg bpCfg in bornCfgs.Values)
         {
-            int lineID = bpCfg.LineID;
-            LineCfg lineCfg = Singleton<ConfigManager>.instance.GetLineCfg(lineID);
+            LineCfg lineCfg = Singleton<ConfigManager>.instance.GetLineCfg(bpCfg.LineID);
             Debug.Log(lineCfg.ModelName);
             // The result is not kept here, so any lasting effect comes from the ZBLine constructor
             // itself.
-            ZBLine zbLine = new ZBLine(lineCfg);
+            new ZBLine(lineCfg);
         }
     }
 

@@ -267,7 +267,7 @@ public class LineManager : MonoBehaviour
 			break;
 		}
 		Debug.Log("当前生成线的名称为:"+go.name);
-		LogShow.ShowText ("当前生成线的名称为:"+go.name.ToString());
+		LogShow.ShowText ("当前生成线的名称为:"+go.name);
         go.transform.SetParent(trs);
         go.transform.localPosition = new Vector3(21.5f, 2f, 0);
 		

@@ -36,10 +36,7 @@ public class MainWnd : BaseWnd
         togAudio =_transform.Find("MainButton/Toggle_audio").GetComponent<Toggle>();
 
         //音效开关监听
-        togAudio.onValueChanged.AddListener(value =>
-        {
-            OnToggleClick(value);
-        });
+        togAudio.onValueChanged.AddListener(OnToggleClick);
         btn_RankingList.onClick.AddListener(OnRankingListClick);
         btn_Achievement.onClick.AddListener(OnAchievementClick);
         btn_Skin.onClick.AddListener(OnSkinClick);

@@ -94,7 +94,7 @@ public class PlayWnd : BaseWnd
                 isOn = false;
             }
             Img_die.fillAmount += dt / remainTime/remainTime;
-            txt_DieShow.text = $"{string.Format("{0:G}", remainTime)}";
+            txt_DieShow.text = remainTime.ToString();
             // When the countdown reaches 0 the revive prompt is swapped for the game-over panel.
             if (remainTime <= 0)
             {

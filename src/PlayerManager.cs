@@ -69,8 +69,7 @@ public class PlayerManager : MonoBehaviour
                 // distance.
                 SaveManager.bestDistance += 1;
                 NumberJump += 1;
-                Animation animation = gameObject.GetComponent<Animation>();
-                animation.enabled = false;
+                gameObject.GetComponent<Animation>().enabled = false;
                 gameObject.GetComponent<Rigidbody2D>().simulated = true;
                 // The first tap leaves mVecY as it is. From the second tap on, each tap resets it
                 // to mFixSpeed.

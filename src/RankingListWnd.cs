@@ -29,7 +29,7 @@ public class RankingListWnd : BaseWnd
         txt_Score.text = SaveManager.bestDistance.ToString();
         // Rank time is shown only when one has been saved.
         if(SaveManager.rankTime!=null)
-        txt_Time.text =SaveManager.rankTime.ToString();
+        txt_Time.text =SaveManager.rankTime;
         
        
 

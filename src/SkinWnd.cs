@@ -16,7 +16,7 @@ public class ClickButton : MonoBehaviour, IPointerClickHandler
     public void OnPointerClick(PointerEventData eventData)
     {
         Debug.Log(obj.name);
-        string str=obj.name.ToString();
+        string str=obj.name;
         string s = Regex.Replace(str, @"[0-9]", string.Empty, RegexOptions.IgnoreCase);
         Debug.Log(s);
         string skinNo = Regex.Replace(str, @"[^0-9]+", string.Empty);
@@ -72,11 +72,9 @@ public class ClickButton : MonoBehaviour, IPointerClickHandler
         {
             AudioManager.Instance.PlayMainButtonClip();
             LogShow.ShowText("当前切换的皮肤ID为"+obj.name);
-            string str1 = obj.name.ToString();
-            string skinNo1 = Regex.Replace(str1, @"[^0-9]+", string.Empty);
-            SaveManager.SkinID = int.Parse(skinNo1);
+            SaveManager.SkinID = int.Parse(skinNo);
             SaveManager.SaveData();
-            Debug.Log(skinNo1);
+            Debug.Log(skinNo);
             // Sprites load from Resources/Skins/<name>L and <name>R, so the asset names must match
             // the object names.
             PlayerManager.Instance.sprs[0].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Skins/" + obj.name+"L");
@@ -99,8 +97,7 @@ public class SkinWnd : BaseWnd
     /// </summary>
     private GameObject[] FindObjectsWithMyTag(string tag)
     {
-        GameObject[] scrollchilds = GameObject.FindGameObjectsWithTag(tag).OrderBy(g => g.transform.GetSiblingIndex()).ToArray();
-        return scrollchilds;
+        return GameObject.FindGameObjectsWithTag(tag).OrderBy(g => g.transform.GetSiblingIndex()).ToArray();
     }
     public void Initialize()
     {
