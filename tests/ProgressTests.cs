@@ -28,20 +28,20 @@ public class ProgressTests
     }
 
     [Fact]
-    public void IOUntilityMakesReplacesAndDeletesRealFiles()
+    public void IOUtilityMakesReplacesAndDeletesRealFiles()
     {
         string folder = Example.NewFolder() + "//made";
         string file = folder + "//note.txt";
 
-        IOUntility.CreateFile(file, "first");
-        IOUntility.CreateFile(file, "second");
-        IOUntility.CreateFolder(folder + "//more");
+        IOUtility.CreateFile(file, "first");
+        IOUtility.CreateFile(file, "second");
+        IOUtility.CreateFolder(folder + "//more");
 
         Assert.Equal("second", File.ReadAllText(file));
-        Assert.True(IOUntility.isFileExists(file));
+        Assert.True(IOUtility.isFileExists(file));
         Assert.True(Directory.Exists(folder + "//more"));
-        IOUntility.DeleteFile(file);
-        Assert.False(IOUntility.isFileExists(file));
+        IOUtility.DeleteFile(file);
+        Assert.False(IOUtility.isFileExists(file));
     }
 
     [Fact]

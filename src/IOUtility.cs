@@ -1,7 +1,7 @@
 using System.IO;
 using UnityEngine;
 
-public static class IOUntility
+public static class IOUtility
 {
     /// <summary>
     /// 生成特定文件夹
