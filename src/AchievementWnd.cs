@@ -66,7 +66,7 @@ public class AchievementWnd : BaseWnd
         Button btn_return = _transform.Find("Img_DB/Btn_Return").gameObject.GetComponent<Button>();
         btn_return.onClick.AddListener(Return);
         #endregion
-        Transform content = _transform.Find("Img_DB/Scroll View/Viewport/Content").transform;
+        Transform content = _transform.Find("Img_DB/Scroll View/Viewport/Content");
         GameObject item = _transform.Find("Img_DB/Scroll View/Viewport/Btn_Grid").gameObject;
 
         // The config is parsed again each time this window opens.
@@ -78,7 +78,7 @@ public class AchievementWnd : BaseWnd
         {
             // A hidden template row is copied for each config entry and put under the scroll
             // content.
-            Transform gridItem = GameObject.Instantiate(item.gameObject).transform;
+            Transform gridItem = GameObject.Instantiate(item).transform;
             gridItem.SetParent(content);
             gridItem.gameObject.SetActive(true);
             gridItem.localScale = Vector3.one;

@@ -45,7 +45,7 @@ public class PlayerManager : MonoBehaviour
         transform.SetParent(GameObject.Find("Panel/Panel").transform);
         transform.localScale = Vector3.one;
         transform.localPosition = Vector3.zero;
-        panel = GameObject.Find("Panel/Panel").gameObject.GetComponent<SpriteRenderer>();
+        panel = GameObject.Find("Panel/Panel").GetComponent<SpriteRenderer>();
         LoadSkinSetting();
     }
 

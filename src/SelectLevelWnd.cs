@@ -39,7 +39,7 @@ public class SelectLevelWnd : BaseWnd
         Button btn_return = _transform.Find("Img_DB/Btn_Return").gameObject.GetComponent<Button>();
         btn_return.onClick.AddListener(Return);
 
-        Transform parent = _transform.Find("Img_DB/Scroll View/Viewport/Content").transform;
+        Transform parent = _transform.Find("Img_DB/Scroll View/Viewport/Content");
         Singleton<ConfigManager>.instance.Initialize(new ConfigParser());
         Button button = _transform.Find("Img_DB/Scroll View/Viewport/Btn_Level").GetComponent<Button>();
         Dictionary<int, LevelCfg> levelCfgs = Singleton<ConfigManager>.instance._levelCfgs;

@@ -7,7 +7,7 @@ public class WindowManager : Singleton<WindowManager> {
 	Dictionary<string,BaseWnd>_windows = new Dictionary<string,BaseWnd>();
 	public WindowManager(){}
 	public void Initialize(){//初始化画布
-		_canvas = GameObject.Find("UI/Canvas").gameObject.transform;
+		_canvas = GameObject.Find("UI/Canvas").transform;
 		uiCamera = GameObject.Find("UI/UICamera").GetComponent<Camera>();
 	}
 	public T Open<T>() where T :BaseWnd,new(){//打开窗口

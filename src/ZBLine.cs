@@ -12,7 +12,7 @@ public class ZBLine
     /// </summary>
     public ZBLine(LineCfg lineCfg)
     {
-        Transform LineTrs = GameObject.Find("LineTrs").gameObject.transform;
+        Transform LineTrs = GameObject.Find("LineTrs").transform;
         _cfg = lineCfg;
         _transform = Singleton<PoolManager>.instance.Spawn("LevelLines/", _cfg.ModelName).transform;
         _transform.localPosition = Vector3.zero;
